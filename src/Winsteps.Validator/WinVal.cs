@@ -14,10 +14,6 @@ namespace Winsteps.Validator
 (function ()
 {
     var update = window.ValidatorUpdateDisplay;
-    if (!update)
-    {
-        return;
-    }
     window.ValidatorUpdateDisplay = function (v)
     {
         update.apply(this, arguments);
