@@ -51,15 +51,15 @@ namespace WinValidatorTest
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
 
-            string str = Request.Url.LocalPath;
+            string url = Request.Url.LocalPath;
             //判断输入值
             if (!Page.IsValid)//模拟URL直接提交如何
             {
-                StringUtil.JAlertToRedirect("非法提交！", str);
+                StringUtil.JAlertToRedirect("非法提交！", url);
             }
             else
             {
-                StringUtil.JAlertToRedirect("感谢您的测试！", str);
+                StringUtil.JAlertToRedirect("感谢您的测试！", url);
             }
         }
     }
@@ -117,15 +117,15 @@ namespace WinValidatorTest
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
 
-            string str = Request.Url.LocalPath;
+            string url = Request.Url.LocalPath;
             //判断输入值
             if (!Page.IsValid)//模拟URL直接提交如何
             {
-                StringUtil.JAlertToRedirect("非法提交！", str);
+                StringUtil.JAlertToRedirect("非法提交！", url);
             }
             else
             {
-                StringUtil.JAlertToRedirect("感谢您的测试！", str);
+                StringUtil.JAlertToRedirect("感谢您的测试！", url);
             }
 
         }
@@ -161,15 +161,15 @@ namespace WinValidatorTest
         protected void btnSubmit_Click(object sender, EventArgs e)
         {
 
-            string str = Request.Url.LocalPath;
+            string url = Request.Url.LocalPath;
             //判断输入值
             if (!Page.IsValid)//模拟URL直接提交如何
             {
-                StringUtil.JAlertToRedirect("非法提交！", str);
+                StringUtil.JAlertToRedirect("非法提交！", url);
             }
             else
             {
-                StringUtil.JAlertToRedirect("感谢您的测试！", str);
+                StringUtil.JAlertToRedirect("感谢您的测试！", url);
             }
 
         }
